@@ -44,6 +44,22 @@ namespace Utility.Tests
 		}
 
 		[Fact]
+		public void HistoryRoundTripsThroughAnIniValue()
+		{
+			string path = Path.GetTempFileName();
+			History history = new History(5);
+			history.Add("one.txt");
+			history.Add("two.txt");
+			history.Add("three.txt");
+			history.Write(new IniFile(path), "Files", "Recent");
+
+			History loaded = new History(5);
+			loaded.Read(new IniFile(path), "Files", "Recent");
+			File.Delete(path);
+			Assert.Equal(new[] { "three.txt", "two.txt", "one.txt" }, loaded.GetNames());
+		}
+
+		[Fact]
 		public void HistoryFillsADropdownMenu()
 		{
 			ToolStripMenuItem menu = new ToolStripMenuItem("Recent");
