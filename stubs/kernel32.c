@@ -9,7 +9,7 @@
 #include <string.h>
 #include <strings.h>
 
-/* Where a key's line stands in the text, or where a new one goes. */
+/* Where a key's line stands in the text, or where a new one goes. A found value ends at end. */
 struct Place
 {
 	int sectionFound;
@@ -17,7 +17,6 @@ struct Place
 	size_t start;
 	size_t end;
 	size_t valueStart;
-	size_t valueEnd;
 };
 
 static int IsSpace(char c)
@@ -39,14 +38,12 @@ static int NameIs(const char *text, size_t start, size_t end, const char *name)
 static char *ReadAll(const char *filePath, size_t *length)
 {
 	char *text;
+	long size = 0;
 	FILE *file = fopen(filePath, "rb");
 
-	*length = 0;
-	if (file != NULL && fseek(file, 0, SEEK_END) == 0 && ftell(file) > 0)
-	{
-		*length = (size_t)ftell(file);
+	if (file != NULL && fseek(file, 0, SEEK_END) == 0 && (size = ftell(file)) > 0)
 		rewind(file);
-	}
+	*length = (size > 0) ? (size_t)size : 0;
 	text = malloc(*length + 1);
 	if (file != NULL)
 	{
@@ -108,7 +105,6 @@ static void Find(const char *text, size_t length, const char *section, const cha
 				place->valueStart = equals + 1 - text;
 				while (place->valueStart < last && IsSpace(text[place->valueStart]))
 					place->valueStart++;
-				place->valueEnd = last;
 				return;
 			}
 		}
@@ -129,7 +125,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 	if (place.keyFound)
 	{
 		value = text + place.valueStart;
-		count = place.valueEnd - place.valueStart;
+		count = place.end - place.valueStart;
 	}
 	if (size <= 0)
 		count = 0;
