@@ -13,6 +13,7 @@ namespace Utility
 		{
 			RegistryKey classKey = Registry.ClassesRoot.CreateSubKey(extension);
 			classKey.SetValue("", guid); // Default value.
+			classKey.Close();
 
 			if ((guid != null) && (guid.Length > 0))
 			{
@@ -20,17 +21,22 @@ namespace Utility
 				if (description != null)
 					guidKey.SetValue("", description); // Default value.
 				if (icon != null)
-					guidKey.CreateSubKey("DefaultIcon").SetValue("", icon);
+					using (RegistryKey iconKey = guidKey.CreateSubKey("DefaultIcon"))
+						iconKey.SetValue("", icon);
 				if (application != null)
-					guidKey.CreateSubKey(@"Shell\Open\Command").SetValue("", application + " \"%1\"");
+					using (RegistryKey commandKey = guidKey.CreateSubKey(@"Shell\Open\Command"))
+						commandKey.SetValue("", application + " \"%1\"");
+				guidKey.Close();
 			}
 		}
 
 		public static bool IsAssociated(string extension, string guid)
 		{
-			RegistryKey classKey = Registry.ClassesRoot.OpenSubKey(extension, false);
-			if ((classKey != null) && ((string)classKey.GetValue("") == guid))
-				return true;
+			using (RegistryKey classKey = Registry.ClassesRoot.OpenSubKey(extension, false))
+			{
+				if ((classKey != null) && ((string)classKey.GetValue("") == guid))
+					return true;
+			}
 			return false;
 		}
 	}

@@ -45,10 +45,10 @@ namespace Utility
 
 		public string Read(string section, string key, string defaultValue)
 		{
-			StringBuilder temp = new StringBuilder(256);
-			// At most 255 characters come back, and longer values are cut. An empty value counts
+			StringBuilder temp = new StringBuilder(32768);
+			// At most 32766 characters come back, and longer values are cut. An empty value counts
 			// as missing and yields defaultValue.
-			if (GetPrivateProfileString(section, key, defaultValue, temp, 255, this.path) > 0)
+			if (GetPrivateProfileString(section, key, defaultValue, temp, 32767, this.path) > 0)
 				return temp.ToString();
 			else
 				return defaultValue;
@@ -56,8 +56,8 @@ namespace Utility
 
 		public bool Read(string section, string key, string defaultValue, out string value)
 		{
-			StringBuilder temp = new StringBuilder(256);
-			GetPrivateProfileString(section, key, defaultValue, temp, 255, this.path);
+			StringBuilder temp = new StringBuilder(32768);
+			GetPrivateProfileString(section, key, defaultValue, temp, 32767, this.path);
 			value = temp.ToString();
 			// Always true: a missing key simply yields defaultValue.
 			return true;

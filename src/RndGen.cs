@@ -61,7 +61,7 @@ namespace Utility
 		public int Int(int min, int max)
 		{
 			// Covers min to max inclusive. Int(1, 6) returns 1 + n % 6.
-			return (min + (Generate() % (max - min + 1)));
+			return (int)(min + (Generate() % ((long)max - min + 1)));
 		}
 
 		// Generate an integer where the range is the entire unsigned spectrum.
@@ -74,7 +74,9 @@ namespace Utility
 		// Generate an unsigned integer the range specified, inclusive.
 		public uint UInt(uint min, uint max)
 		{
-			return (min + ((uint)Generate() % (max - min + 1)));
+			// The size is taken as a ulong so that the full range doesn't wrap to zero. Values
+			// reach at most min + m - 1, so a range wider than that never gives its top.
+			return (uint)(min + ((ulong)Generate() % ((ulong)max - min + 1)));
 		}
 
 		// Generate a float in the range 0.0f and 1.0f.

@@ -146,9 +146,11 @@ namespace Utility
 			for (int i = 0; i < words.Count; i++)
 				customDictionary.Remove(words[i]);
 
-			// Recreate the Hunspell dictionary.
+			// Recreate the Hunspell dictionary, releasing the old one.
 			try
 			{
+				if (this.checker != null)
+					this.checker.Dispose();
 				this.checker = new Hunspell("en_us.aff", "en_us.dic");
 				for (int i = 0; i < customDictionary.Count; i++)
 					checker.Add(customDictionary[i]);

@@ -1,11 +1,12 @@
 // Stand-in for the NHunspell package, which isn't served here: just the members that SpellChecker
 // calls, each handed on to WeCantSpell.Hunspell.
+using System;
 using System.Collections.Generic;
 using WeCantSpell.Hunspell;
 
 namespace NHunspell
 {
-	public class Hunspell
+	public class Hunspell : IDisposable
 	{
 		private WordList wordList;
 
@@ -27,6 +28,12 @@ namespace NHunspell
 		public List<string> Suggest(string word)
 		{
 			return new List<string>(this.wordList.Suggest(word));
+		}
+
+		// The word list is managed memory, so there is nothing to release at once.
+		public void Dispose()
+		{
+			this.wordList = null;
 		}
 	}
 }

@@ -54,8 +54,17 @@ namespace Utility.Tests
 
 			History loaded = new History(5);
 			loaded.Read(new IniFile(path), "Files", "Recent");
-			File.Delete(path);
 			Assert.Equal(new[] { "three.txt", "two.txt", "one.txt" }, loaded.GetNames());
+
+			// Names joined past 255 characters come back whole.
+			History full = new History(10);
+			for (int i = 0; i < 10; i++)
+				full.Add(@"C:\Users\someone\Documents\report" + i + ".txt");
+			full.Write(new IniFile(path), "Files", "Full");
+			loaded = new History(10);
+			loaded.Read(new IniFile(path), "Files", "Full");
+			File.Delete(path);
+			Assert.Equal(full.GetNames(), loaded.GetNames());
 		}
 
 		[Fact]
