@@ -68,7 +68,7 @@ namespace Utility
 		public uint UInt()
 		{
 			float t = ((float)Generate() / (float)m);
-			return (uint)(t * 4294967295);
+			return (uint)(t * uint.MaxValue);
 		}
 
 		// Generate an unsigned integer the range specified, inclusive.
