@@ -67,7 +67,7 @@ namespace Utility
 		// Generate an integer where the range is the entire unsigned spectrum.
 		public uint UInt()
 		{
-			float t = ((float)Generate() / (float)m);
+			float t = ((float)Generate() / m);
 			return (uint)(t * uint.MaxValue);
 		}
 
@@ -83,13 +83,13 @@ namespace Utility
 		public float Float()
 		{
 			// Float rounding can make the largest states return exactly 1.0f.
-			return ((float)this.Generate() / (float)m); 
+			return ((float)this.Generate() / m); 
 		}
 
 		// Generate a float in the range of values passed in.
 		public float Float(float min, float max)
 		{
-			float t = ((float)Generate() / (float)m);
+			float t = ((float)Generate() / m);
 			return (min + (t * (max - min)));
 		}
 
