@@ -18,7 +18,7 @@ namespace Utility
 
 		private int previous;
 
-		// Generate the next psuedo-random number.
+		// Generate the next pseudo-random number.
 		private int Generate()
 		{
 			// Compute (previous * 16807) % 2147483647 but without overflow.
